@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Eye : MonoBehaviour
+{
+    public Vector3 lensOriginalPlace;
+    // Start is called before the first frame update
+    void Start()
+    {
+        lensOriginalPlace = gameObject.transform.localPosition;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        mousePos.z = 0;
+        // Offset from the lens toward the pointer, capped below at 0.1 units so the lens stays
+        // inside the eye.
+        Vector3 newPos = (mousePos - gameObject.transform.localPosition) * 1.0f;
+        newPos = Vector3.ClampMagnitude(newPos, 0.10f);
+        Vector3 totalPos = lensOriginalPlace + newPos;
+
+        // Built from the stored rest position rather than the current one, so the offset never
+        // accumulates.
+        gameObject.transform.localPosition = lensOriginalPlace + newPos;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class LeftArrowEffect : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		// Target is fixed once from the start position, so the arrow swings 0.2 units right and
+		// back every 0.5 seconds; z is forced to 0.
+		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(gameObject.transform.position.x + 0.2f, gameObject.transform.position.y, 0), "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "loopType", iTween.LoopType.pingPong));
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
