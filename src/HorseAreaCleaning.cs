@@ -20,8 +20,7 @@ public class HorseAreaCleaning : MonoBehaviour
 	private bool checkPoop;
 	public GameObject nextButton;
 	/// <summary>
-	/// Static, so it survives a scene reload. It must be reset elsewhere or a replay may start at 2
-	/// and end the last stage at once.
+	/// Static, so it survives a scene reload; Start resets it to 0.
 	/// </summary>
 	public static int rectCount;
 	public bool rectCheck;
@@ -31,6 +30,7 @@ public class HorseAreaCleaning : MonoBehaviour
 	{
 		Camera.main.aspect = 1.5f;
 		checkAllSpiders = false;
+		rectCount = 0;
 		GameObject.Find("popup").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.OutSine);
 		rectCheck = false;
 		TsAdsManager.showBanner();

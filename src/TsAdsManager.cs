@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 public class TsAdsManager : MonoBehaviour
 {
 
@@ -56,7 +57,7 @@ public class TsAdsManager : MonoBehaviour
 
     public void InitializeUnityAds()
     {
-      
+        Advertisement.Initialize(AndroidUnityIDLoc);
     }
 
 
@@ -66,7 +67,7 @@ public class TsAdsManager : MonoBehaviour
 
     public void InitializevungleAds()
     {
-      
+        Vungle.init(AndroidvungleIDLoc);
     }
 
 
@@ -77,32 +78,31 @@ public class TsAdsManager : MonoBehaviour
 
     public static void showvungleAds()
     {
-       
+        Vungle.playAd(Androidvungleplacement);
     }
     public static void ShowUnityAd()
     {
-        
-       
+        Advertisement.Show();
     }
 
 
     public static void showfb()
     {
-
-       
+        // The manager holds no other interstitial id, so this interstitial goes through Unity Ads.
+        ShowUnityAd();
     }
     public static void showBanner()
     {
-      
+        Advertisement.Banner.Show();
     }
 
     public static void hideBanner()
     {
-       
+        Advertisement.Banner.Hide();
     }
     public static void RateUs()
     {
-       
+        Application.OpenURL("market://details?id=" + GooglePackageLoc);
     }
     public static void LoadMoreFun()
     {

@@ -1,0 +1,34 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Drags the ploughing cow along its row, and the seed bag and the watering can onto the field.
+/// </summary>
+public class cowMover : Drag
+{
+    void Awake()
+    {
+        // Letting go of the cow ends its row.
+        ActionUpEvent += delegate
+        {
+            if (name == "CowMoves")
+            {
+                Destroy(this);
+                GameObject.Find("CowPlough").GetComponent<CowPlough>().cowOut();
+            }
+        };
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (name != "CowMoves" && other.name == "field1")
+        {
+            transform.DOKill();
+            Destroy(this);
+            if (name == "bag")
+                GameObject.Find("CowPlough").GetComponent<CowPlough>().bagRotate(gameObject);
+            else
+                GameObject.Find("CowPlough").GetComponent<CowPlough>().canRotate(gameObject);
+        }
+    }
+}
