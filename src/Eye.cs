@@ -14,9 +14,9 @@ public class Eye : MonoBehaviour
     {
         Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         mousePos.z = 0;
-        // Offset from the lens toward the pointer, capped below at 0.1 units so the lens stays
+        // Offset from the rest place toward the pointer, capped at 0.1 units so the lens stays
         // inside the eye.
-        Vector3 newPos = (mousePos - gameObject.transform.localPosition) * 1.0f;
+        Vector3 newPos = (mousePos - lensOriginalPlace) * 1.0f;
         newPos = Vector3.ClampMagnitude(newPos, 0.10f);
         Vector3 totalPos = lensOriginalPlace + newPos;
 
