@@ -58,7 +58,7 @@ public class Cow : MonoBehaviour {
 			});
 		
 		else {
-			// A new cow_drag is added on each pass, so the can gathers one per watering.
+			// A new cow_drag is added on each pass; it removes itself when the can waters a plant.
 			GameObject.Find ("watercan").AddComponent<cow_drag> ();
 			// Loops forever with no end set; showPlant later sets the scale back to 1 directly.
 			GameObject.Find ("watercan").transform.DOScale (new Vector3 (0.9f, 0.9f, 1), 0.7f).SetLoops (-1);
