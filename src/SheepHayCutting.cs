@@ -53,7 +53,7 @@ public class SheepHayCutting : MonoBehaviour
 		GameObject.Find("arrow").GetComponent<SpriteRenderer>().color =new Color(1, 1, 1, 0);
 		// Disabling the motor button means the blade can be started only once.
 		GameObject.Find("motor").GetComponent<tk2dButton>().enabled = false;
-		GameObject.Find("Blade").transform.DORotate(new Vector3(0, 0, -1080), 1, RotateMode.Fast).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
+		GameObject.Find("Blade").transform.DORotate(new Vector3(0, 0, -1080), 1, RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
 	 	GameObject.Find("motor").GetComponent<AudioSource>().Play ();
 		dragHey();
 	}
