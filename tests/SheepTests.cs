@@ -93,7 +93,7 @@ public class SheepTests
 		Begin();
 		SheepHayCutting cut = Scene<SheepHayCutting>();
 		Props("wheel1", "wheel2", "arrow", "heymat", "sheepeat", "mouthopen", "task", "stars");
-		GameObject trolley = Prop("trolley", -8, -2.11f), hay = Prop("Hay", -3.3f, -0.4f), blade = Box("Blade", 0.9f, 0.5f), hc = Prop("heycut", 3, 1), sheep = Prop("sheepmove", -8, -0.88f), motor = Button("motor", 4, -3, cut.gameObject, "tapMotor");
+		GameObject trolley = Prop("trolley", -8, -2.11f), hay = Prop("Hay", -3.3f, -0.4f), blade = Box("Blade", 0.9f, 0.5f), hc = Prop("heycut", 3, -2), sheep = Prop("sheepmove", -8, -0.88f), motor = Button("motor", 4, -3, cut.gameObject, "tapMotor");
 		Prop("walk", 0, 0, sheep);
 		motor.GetComponent<tk2dButton>().enabled = false;
 		G<SpriteRenderer>("arrow").color = new Color(1, 1, 1, 0);
