@@ -814,8 +814,11 @@ namespace UnityEngine
 				Send(pressed, "OnMouseDrag", null);
 		}
 
+		/// <summary>Messages are not sent to inactive objects.</summary>
 		internal static void Send(GameObject target, string message, object value)
 		{
+			if (!target.activeInHierarchy)
+				return;
 			foreach (MonoBehaviour behaviour in target.components.OfType<MonoBehaviour>().ToList())
 				Call(behaviour, message, value);
 		}
