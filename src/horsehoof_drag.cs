@@ -27,7 +27,8 @@ public class horsehoof_drag : Drag
         {
             transform.DOKill();
             Destroy(this);
-            transform.position = other.transform.position;
+            // As a tween, the snap lands after this frame's last drag move, which would undo it.
+            transform.DOMove(other.transform.position, 0f);
             repair.showTrayAgain();
         }
         else if (name == "hammer" && other.name == "pos" + HorseHoofRepair.hammerCount)
