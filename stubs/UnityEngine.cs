@@ -132,7 +132,7 @@ namespace UnityEngine
 		public static float deltaTime => Host.DeltaTime;
 	}
 
-	public enum KeyCode { None, Escape, Space }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -409,10 +409,7 @@ namespace UnityEngine
 		Vector2 Half { get; }
 	}
 
-	public class Collider : Component
-	{
-		public bool isTrigger;
-	}
+	public class Collider : Component { }
 
 	public class BoxCollider : Collider, IShape
 	{
@@ -568,9 +565,8 @@ namespace UnityEngine
 		static GameObject pressed;
 		static string sceneToLoad;
 
-		/// <summary>Frames run since the last Reset.</summary>
-		public static int Frame { get; private set; }
-		public static double Now => Frame * (double)DeltaTime;
+		static int frameCount;
+		public static double Now => frameCount * (double)DeltaTime;
 		/// <summary>The scene last loaded.</summary>
 		public static string Scene { get; private set; }
 		public static bool QuitRequested { get; set; }
@@ -596,7 +592,7 @@ namespace UnityEngine
 			sceneToLoad = Scene = OpenedUrl = null;
 			QuitRequested = false;
 			Reachability = DefaultReachability();
-			Frame = 0;
+			frameCount = 0;
 			DG.Tweening.DOTween.tweens.Clear();
 			Advertisements.Advertisement.Calls.Clear();
 			Vungle.Calls.Clear();
@@ -670,7 +666,7 @@ namespace UnityEngine
 
 		static void RunFrame()
 		{
-			Frame++;
+			frameCount++;
 			keysDown = keysPending;
 			keysPending = new HashSet<KeyCode>();
 			foreach (MonoBehaviour behaviour in Behaviours())
@@ -689,7 +685,7 @@ namespace UnityEngine
 					Call(invoke.owner, invoke.method, null);
 			}
 			foreach (Routine routine in routines.ToList())
-				if (!routine.stopped && routine.frame < Frame && routine.wakeAt <= Now + 1e-4)
+				if (!routine.stopped && routine.frame < frameCount && routine.wakeAt <= Now + 1e-4)
 					Advance(routine);
 			DG.Tweening.DOTween.Update(DeltaTime);
 			Update("LateUpdate");
@@ -932,7 +928,7 @@ namespace UnityEngine
 				routines.Remove(routine);
 				return;
 			}
-			routine.frame = Frame;
+			routine.frame = frameCount;
 			routine.wakeAt = Now + (routine.steps.Current is WaitForSeconds wait ? wait.seconds : 0);
 		}
 	}
