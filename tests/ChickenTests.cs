@@ -74,7 +74,7 @@ public class ChickenTests
 		Host.Run(1.3f);
 		Assert.Equal(-8, sh.transform.position.x, 2);
 		Assert.Equal("cheer", SoundManager.instance.effectSource.oneShot.name);
-		Assert.True(GameObject.Find("stars").GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(Plays("stars"));
 		Host.Tap(GameObject.Find("next"));
 		Assert.Equal("ChickenFeed", Host.Scene);
 	}
@@ -155,7 +155,7 @@ public class ChickenTests
 			Assert.Equal("Hen_" + (i + 1), slot[i].transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name);
 		}
 		Assert.Equal(4, GameObject.Find("allchicks").transform.childCount);
-		Assert.True(GameObject.Find("task").GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(Plays("task"));
 		Assert.Equal("cheer", s.effectSource.oneShot.name);
 		Host.Tap(GameObject.Find("next"));
 		Assert.Equal("ChickenEgg", Host.Scene);
@@ -214,7 +214,7 @@ public class ChickenTests
 		Assert.Equal(p, caught.position);
 		Assert.Same(last, sp.spawnedFruit);
 		Assert.Contains(Vungle.Calls, c => c.StartsWith("playAd"));
-		Assert.True(GameObject.Find("stars").GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(Plays("stars"));
 		Host.Tap(GameObject.Find("next"));
 		Assert.Equal("Sel", Host.Scene);
 	}

@@ -7,14 +7,7 @@ public class CowTests
 {
 	static GameObject F(string n) => GameObject.Find(n);
 	static SpriteRenderer R(string n) => F(n).GetComponent<SpriteRenderer>();
-	static bool Plays(string n) => F(n).GetComponent<ParticleSystem>().isPlaying;
 	static bool Sounds(string n) => F(n).GetComponent<AudioSource>().isPlaying;
-
-	static GameObject Clear(GameObject g)
-	{
-		g.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-		return g;
-	}
 
 	static T Open<T>(params string[] props) where T : MonoBehaviour
 	{

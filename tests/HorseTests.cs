@@ -7,13 +7,10 @@ using static Stage;
 
 public class HorseTests
 {
-	static readonly Color Clear = new Color(1, 1, 1, 0);
 	static GameObject F(string name) => GameObject.Find(name);
 	static float A(GameObject g) => g.GetComponent<SpriteRenderer>().color.a;
 	static float A(Transform t) => A(t.gameObject);
-	static bool On(string name) => F(name).GetComponent<ParticleSystem>().isPlaying;
 	static Vector3 P(string name) => F(name).transform.position;
-	static void Hide(GameObject g) => g.GetComponent<SpriteRenderer>().color = Clear;
 
 	[Fact]
 	public void StableCleaningRunsThroughAndStartsAfreshOnTheSecondVisit()
@@ -38,7 +35,7 @@ public class HorseTests
 					b.tag = "bees";
 					b.AddComponent<flycatch_col>();
 					Prop("wings", 0, 0, b);
-					Hide(Prop("mark", 0, 0, Box("net" + (i + 1), 2 * i - 4, 3.5f)));
+					Clear(Prop("mark", 0, 0, Box("net" + (i + 1), 2 * i - 4, 3.5f)));
 				}
 				if (i < 4)
 				{
@@ -70,7 +67,7 @@ public class HorseTests
 		Assert.Equal(-8, P("Pole").x, 2);
 		foreach (GameObject w in F("HorseAreaCleaning").GetComponent<HorseAreaCleaning>().wasteItems)
 			Host.Drag(w, P("basket"));
-		Assert.True(On("task"));
+		Assert.True(Plays("task"));
 		Host.Run(3);
 		Assert.Equal(6, P("basket").x, 2);
 		Assert.Equal(1, A(F("net4").transform.GetChild(0)));
@@ -84,7 +81,7 @@ public class HorseTests
 		Assert.Null(F("next"));
 		Host.Drag(F("DirtBrush"), new Vector3(5, -1.82f));
 		Host.Run(1);
-		Assert.True(On("stars"));
+		Assert.True(Plays("stars"));
 		Host.Tap(F("next"));
 		Assert.Equal("HorseFeed", Host.Scene);
 
@@ -105,11 +102,11 @@ public class HorseTests
 		b.GetComponent<tk2dButton>().enabled = false;
 		Prop("base", 0, 0, b);
 		GameObject mix = Prop("mix", 0, 0, b), yes = Button("yes", -1, 3, o, "BtnYes"), no = Button("no", 1, 3, o, "BtnNo");
-		Hide(mix);
+		Clear(mix);
 		for (int i = 0; i < 3; i++)
 			s.allfeed.Add(Prop("feed" + i, 2 * i - 5, 2).AddComponent<horsefeed_drag>().gameObject);
 		Props("arrow", "stars");
-		Hide(F("arrow"));
+		Clear(F("arrow"));
 		s.rateUsBox = Prop("box");
 		yes.transform.parent = no.transform.parent = s.rateUsBox.transform;
 		s.rateUsBox.SetActive(false);
@@ -126,7 +123,7 @@ public class HorseTests
 		Assert.All(s.allfeed, f => Assert.Equal(0, A(f), 3));
 		Host.Tap(b);
 		Assert.Equal(0, A(F("arrow")));
-		Assert.True(On("stars"));
+		Assert.True(Plays("stars"));
 		tk2dButton next = s.nextButton.GetComponent<tk2dButton>();
 		Assert.True(F("next") && next.enabled);
 
@@ -155,8 +152,8 @@ public class HorseTests
 		Begin();
 		HorseEat s = Scene<HorseEat>();
 		Props("arrow", "horseats", "mouth", "mixture", "hit2", "hit3", "stars");
-		Hide(F("arrow"));
-		Hide(F("mouth"));
+		Clear(F("arrow"));
+		Clear(F("mouth"));
 		GameObject h = Button("Horse", -2, 0, s.gameObject, "tapHorse");
 		Animator eat = h.GetComponent<Animator>();
 		eat.enabled = false;
@@ -164,7 +161,7 @@ public class HorseTests
 		Assert.Equal(1, A(F("arrow")));
 		Host.Tap(h);
 		Assert.Equal(0, A(F("arrow")));
-		Assert.True(On("horseats") && eat.enabled);
+		Assert.True(Plays("horseats") && eat.enabled);
 		HashSet<float> mouth = new HashSet<float>();
 		for (int i = 0; i < 20; i++)
 		{
@@ -175,8 +172,8 @@ public class HorseTests
 		Assert.True(F("mixture").transform.localScale.x < 1);
 		Host.Run(2);
 		Assert.Equal(0, A(F("mouth")));
-		Assert.False(On("horseats") || eat.enabled);
-		Assert.True(On("stars"));
+		Assert.False(Plays("horseats") || eat.enabled);
+		Assert.True(Plays("stars"));
 		Host.Tap(F("next"));
 		Assert.Equal("HorseHoofRepair", Host.Scene);
 	}
@@ -202,7 +199,7 @@ public class HorseTests
 			pos.GetComponent<BoxCollider>().enabled = false;
 			pos.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 1);
 			for (int k = 0; k < 3; k++)
-				Hide(Prop("part", 0, 0, pos));
+				Clear(Prop("part", 0, 0, pos));
 			nail.tag = "newnails";
 			nail.AddComponent<oldnail_col>();
 			nail.AddComponent<horsehoof_drag>();
@@ -247,7 +244,7 @@ public class HorseTests
 			Assert.Equal(1, A(pos.GetChild(2)));
 		}
 		Host.Run(1);
-		Assert.True(On("star"));
+		Assert.True(Plays("star"));
 		Host.Tap(F("next"));
 		Assert.Equal("HorseRide", Host.Scene);
 	}
@@ -261,7 +258,7 @@ public class HorseTests
 		GameObject[] d = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			Hide(Prop("arrow" + (i + 1)));
+			Clear(Prop("arrow" + (i + 1)));
 			d[i] = Button("dot" + (i + 1), 2 * i - 4, 2, s.gameObject, "tapPoints", i + 1);
 			d[i].SetActive(i == 0);
 		}

@@ -44,7 +44,7 @@ public class SheepTests
 		At(basket, 6, 0.8f);
 		Assert.Equal(6, basket.transform.childCount);
 		Assert.Equal("cheer", s.effectSource.oneShot.name);
-		Assert.True(G<ParticleSystem>("task").isPlaying);
+		Assert.True(Plays("task"));
 		At(brush, -3.65f, -2.18f);
 		Host.Drag(brush, dirt.transform.position);
 		Host.Run(1.5f);
@@ -76,7 +76,7 @@ public class SheepTests
 		Assert.Equal("hammeranim2", hammer.GetComponent<Animator>().state);
 		Host.Run(3.3f);
 		At(hammer, 8, -2.46f);
-		Assert.True(G<ParticleSystem>("stars").isPlaying && G<AudioSource>("stars").isPlaying);
+		Assert.True(Plays("stars") && G<AudioSource>("stars").isPlaying);
 		Host.Tap(GameObject.Find("next"));
 		Assert.Equal("SheepHayCutting", Host.Scene);
 		Begin();
@@ -128,7 +128,7 @@ public class SheepTests
 		Host.Run(4);
 		At(sheep, -1.98f, -0.88f);
 		Assert.False(sheep.transform.GetChild(0).GetComponent<Animator>().enabled);
-		Assert.True(G<ParticleSystem>("sheepeat").isPlaying);
+		Assert.True(Plays("sheepeat"));
 		Host.Run(0.1f);
 		Assert.Equal(0, G<SpriteRenderer>("mouthopen").color.a);
 		Host.Run(0.2f);
@@ -136,7 +136,7 @@ public class SheepTests
 		Host.Run(4.1f);
 		Assert.Equal(0, hc.transform.localScale.y);
 		Assert.False(motor.GetComponent<AudioSource>().isPlaying);
-		Assert.True(G<ParticleSystem>("task").isPlaying && G<AudioSource>("stars").isPlaying);
+		Assert.True(Plays("task") && G<AudioSource>("stars").isPlaying);
 		Host.Tap(GameObject.Find("next"));
 		Assert.Equal("SheepHairTrim", Host.Scene);
 	}
@@ -187,7 +187,7 @@ public class SheepTests
 			Host.Drag(band, cut.transform.position);
 		Assert.Equal(5, all.transform.childCount);
 		Assert.Null(GameObject.Find("bandage"));
-		Assert.True(G<ParticleSystem>("stars").isPlaying && G<AudioSource>("stars").isPlaying);
+		Assert.True(Plays("stars") && G<AudioSource>("stars").isPlaying);
 		Host.Tap(GameObject.Find("next"));
 		Assert.StartsWith("playAd", Assert.Single(Vungle.Calls));
 		Assert.Equal("Sel", Host.Scene);

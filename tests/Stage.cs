@@ -62,6 +62,16 @@ static class Stage
 	public static GameObject Button(string name, float x, float y, GameObject target, string message, int parameter = 0) =>
 		Parts(Scenes.Button(name, x, y, target, message, parameter));
 
+	/// <summary>Makes the object's sprite transparent, so that a later check of it being lit means something.</summary>
+	public static GameObject Clear(GameObject gameObject)
+	{
+		gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+		return gameObject;
+	}
+
+	/// <summary>Whether the named object's particles are playing.</summary>
+	public static bool Plays(string name) => GameObject.Find(name).GetComponent<ParticleSystem>().isPlaying;
+
 	static GameObject Parts(GameObject gameObject)
 	{
 		foreach (System.Type part in new[] { typeof(SpriteRenderer), typeof(AudioSource), typeof(ParticleSystem), typeof(Animator) })
