@@ -31,6 +31,12 @@ public static class Scenes
 	public static void BuildMain()
 	{
 		Camera();
+		// Created first, so its Start sets up the ads before Main's asks for the banner.
+		TsAdsManager ads = new GameObject("TsAdsManager").AddComponent<TsAdsManager>();
+		ads.PSUnityID = "unity-game-id";
+		ads.PSVungleAd = "vungle-app-id";
+		ads.PSPlacementID = "vungle-placement";
+		ads.GooglePackage = "org.farm.kids";
 		GameObject main = new GameObject("Main");
 		GameObject notice = new GameObject("privacy notice");
 		main.AddComponent<Main>().privacyBtnCheck = notice;
@@ -45,11 +51,6 @@ public static class Scenes
 		dialog.transform.localPosition = new Vector3(10, 0, 1);
 		Button("yesBtn", 9, -1, main, "yesBtn").transform.parent = dialog.transform;
 		Button("noBtn", 11, -1, main, "noBtn").transform.parent = dialog.transform;
-		TsAdsManager ads = new GameObject("TsAdsManager").AddComponent<TsAdsManager>();
-		ads.PSUnityID = "unity-game-id";
-		ads.PSVungleAd = "vungle-app-id";
-		ads.PSPlacementID = "vungle-placement";
-		ads.GooglePackage = "org.farm.kids";
 	}
 
 	public static void BuildSel()

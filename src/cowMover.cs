@@ -8,6 +8,13 @@ public class cowMover : Drag
 {
     void Awake()
     {
+        // The cow keeps the height of the row it stands on when this drag is added.
+        float row = transform.position.y;
+        ActionMoveEvent += delegate
+        {
+            if (name == "CowMoves")
+                transform.position = new Vector3(transform.position.x, row, transform.position.z);
+        };
         // Letting go of the cow ends its row.
         ActionUpEvent += delegate
         {

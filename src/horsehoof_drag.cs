@@ -3,8 +3,8 @@ using DG.Tweening;
 
 /// <summary>
 /// Hoof repair tools: the brush and the hoof pick work on the hoof, the new hoof goes onto the leg and
-/// the hammer strikes the slot whose turn it is; the nail remover and the nails only move, oldnail_col
-/// fits them.
+/// the hammer strikes the nail fitted in the slot whose turn it is (the slot's child 1); the nail
+/// remover and the nails only move, oldnail_col fits them.
 /// </summary>
 public class horsehoof_drag : Drag
 {
@@ -31,7 +31,7 @@ public class horsehoof_drag : Drag
             transform.DOMove(other.transform.position, 0f);
             repair.showTrayAgain();
         }
-        else if (name == "hammer" && other.name == "pos" + HorseHoofRepair.hammerCount)
+        else if (name == "hammer" && other.transform == GameObject.Find("pos" + HorseHoofRepair.hammerCount).transform.GetChild(1))
         {
             transform.DOKill();
             Destroy(this);

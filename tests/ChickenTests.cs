@@ -199,10 +199,14 @@ public class ChickenTests
 		Host.Run(0.5f);
 		Assert.InRange(GameObject.Find("splash(Clone)").GetComponent<SpriteRenderer>().color.a, 0.01f, 0.9f);
 		Assert.Equal(0, basket.transform.childCount);
-		Host.Drag(mover, new Vector3(0, -2.37f));
+		// The basket is held through the last catch.
+		Host.PointerDown(Camera.main.WorldToScreenPoint(mover.transform.position));
+		Host.Step();
+		Host.PointerMove(Camera.main.WorldToScreenPoint(new Vector3(0.3f, -2.37f)));
 		Until(() => basket.transform.childCount > 0);
 		Assert.Equal(3.25f, bar.size.x, 3);
 		Until(() => e.nextButton.activeSelf);
+		Host.PointerUp();
 		Assert.Equal(3.22f, bar.size.x, 3);
 		Assert.Equal(-2.371f, mover.transform.position.y, 3);
 		Transform caught = basket.transform.GetChild(0);

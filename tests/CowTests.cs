@@ -171,7 +171,8 @@ public class CowTests
 		for (int r = 0; r < 2; r++)
 		{
 			Assert.Equal(r, R("field2").color.a);
-			Host.Drag(cow, new Vector3(0, cow.transform.position.y));
+			// The first row is dragged half-way up, off its row.
+			Host.Drag(cow, new Vector3(0, cow.transform.position.y + 0.65f * (1 - r)));
 			Host.Run(5);
 		}
 		for (int i = 1; i < 7; i++)

@@ -197,9 +197,9 @@ public class HorseTests
 			Prop("tip", 0, 0, old);
 			pos.tag = "pos";
 			pos.GetComponent<BoxCollider>().enabled = false;
-			pos.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 1);
 			for (int k = 0; k < 3; k++)
 				Clear(Prop("part", 0, 0, pos));
+			pos.transform.GetChild(1).gameObject.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 1);
 			nail.tag = "newnails";
 			nail.AddComponent<oldnail_col>();
 			nail.AddComponent<horsehoof_drag>();
@@ -229,6 +229,13 @@ public class HorseTests
 		Host.Run(1.2f);
 		for (int i = 1; i < 7; i++)
 		{
+			if (i == 6)
+			{
+				// A filled slot refuses a second nail.
+				Host.Drag(s.newNials[5], P("pos1") + new Vector3(0, 0.3f));
+				Assert.Equal(tray.transform, s.newNials[5].transform.parent);
+				Assert.Equal(1, A(s.newNials[5]));
+			}
 			Host.Drag(s.newNials[i - 1], P("pos" + i));
 			Assert.Equal(F("pos" + i).transform, s.newNials[i - 1].transform.parent);
 			Assert.Equal(1, A(F("pos" + i).transform.GetChild(1)));

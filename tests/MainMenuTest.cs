@@ -21,10 +21,11 @@ public class MainMenuTest
 	[Fact]
 	public void MenuPlaysItsIntroAndItsButtonsAndEscapeWork()
 	{
+		TsAdsManager.FirstTimeFlag = false;
 		Load("Main", Scenes.BuildMain);
 		Transform bus = F("Bus").transform, r = F("rooster").transform, d = F("ExitDialog").transform;
 		Assert.True(F("BgSound").GetComponent<AudioSource>().isPlaying);
-		Assert.Equal("Banner.Show", Advertisement.Calls[0]);
+		Assert.Equal(new[] { "Initialize unity-game-id", "Banner.Show" }, Advertisement.Calls);
 		Assert.False(bus.GetComponent<Animator>().enabled);
 		Host.Run(1);
 		Assert.Equal(new Vector3(-1.47f, -1.35f, 1), bus.localPosition);
