@@ -18,7 +18,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-		public override string ToString() => $"({x:0.###}, {y:0.###})";
 	}
 
 	public struct Vector3
@@ -33,15 +32,11 @@ namespace UnityEngine
 		public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
-		public static Vector3 operator *(float f, Vector3 a) => a * f;
-		public static Vector3 operator /(Vector3 a, float f) => new Vector3(a.x / f, a.y / f, a.z / f);
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
 		public static Vector3 ClampMagnitude(Vector3 v, float max) => v.magnitude > max ? v * (max / v.magnitude) : v;
-		public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###})";
 	}
 
 	/// <summary>A rotation; Euler angles apply about z, then x, then y, as in Unity.</summary>
@@ -96,7 +91,6 @@ namespace UnityEngine
 		public static Color green => new Color(0, 1, 0, 1);
 		public static Color LerpUnclamped(Color x, Color y, float t) =>
 			new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
-		public override string ToString() => $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})";
 	}
 
 	public struct Bounds
@@ -132,7 +126,7 @@ namespace UnityEngine
 		public static float deltaTime => Host.DeltaTime;
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
@@ -170,7 +164,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => Host.prefs[key] = value;
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -224,7 +218,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public override bool Equals(object other) => other is Object o ? this == o : other is null && destroyed;
 		public override int GetHashCode() => RuntimeHelpers.GetHashCode(this);
-		public override string ToString() => name;
 
 		/// <summary>Acts at the end of the frame; Destroy(null) does nothing.</summary>
 		public static void Destroy(Object obj)
@@ -260,7 +253,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
-		public GameObject(string name = "New Game Object", params Type[] components)
+		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
 			transform = new Transform { owner = this };
@@ -378,7 +371,7 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles => localRotation.eulerAngles;
 		public Vector3 lossyScale => parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 		public Vector3 right => rotation * Vector3.right;
 		public int childCount => children.Count;
@@ -444,8 +437,7 @@ namespace UnityEngine
 	/// <summary>A 3D body does nothing here.</summary>
 	public class Rigidbody : Component { }
 
-	[Flags]
-	public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezeAll = 7 }
+	public enum RigidbodyConstraints2D { None = 0, FreezeAll = 7 }
 
 	/// <summary>Falls under gravity unless frozen.</summary>
 	public class Rigidbody2D : Component
@@ -467,13 +459,9 @@ namespace UnityEngine
 		public Texture2D(int width, int height) { }
 	}
 
-	public class Renderer : Component
+	public class SpriteRenderer : Component
 	{
 		public int sortingOrder { get; set; }
-	}
-
-	public class SpriteRenderer : Renderer
-	{
 		public Color color { get; set; } = Color.white;
 		public Sprite sprite { get; set; }
 		public Vector2 size { get; set; } = new Vector2(1, 1);

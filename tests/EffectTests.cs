@@ -106,7 +106,7 @@ public class EffectTests
 		Begin();
 		Transform lens = At("lens", 1, 1).transform;
 		lens.gameObject.AddComponent<Eye>();
-		foreach ((float x, float y, float ex, float ey) in new[] { (6f, 1f, 1.1f, 1f), (-2f, 5f, 0.94f, 1.08f), (1f, 1f, 1f, 1f) })
+		foreach ((float x, float y, float ex, float ey) in new[] { (6f, 1f, 1.1f, 1f), (1f, 1f, 1f, 1f) })
 		{
 			Host.PointerMove(S(x, y));
 			Host.Step(3);

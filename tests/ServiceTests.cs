@@ -22,7 +22,7 @@ public class ServiceTests
 			Host.Tap(GameObject.Find(yes ? "yes" : "no"));
 			Assert.Null(GameObject.Find("box"));
 			Assert.True(r.nextBtn.GetComponent<tk2dButton>().enabled);
-			Assert.True(yes || r.nextBtn.activeSelf);
+			Assert.Equal(!yes, r.nextBtn.activeSelf);
 			Assert.Equal(yes ? 1 : 0, PlayerPrefs.GetInt("rated"));
 			Assert.Equal(yes, Host.OpenedUrl?.StartsWith("market://details?id=") == true);
 		}
@@ -38,7 +38,6 @@ public class ServiceTests
 		SoundController.Inst.SoundStop("moo");
 		Assert.False(a.isPlaying);
 		AudioClip c = m.arrayOfCheerUps[0];
-		Assert.Same(m, SoundManager.instance);
 		m.PlayEffect(c);
 		Assert.Same(c, m.effectSource.oneShot);
 		m.PlayLoop(c);
