@@ -8,21 +8,19 @@ public class cowMover : Drag
 {
     void Awake()
     {
+        if (name != "CowMoves")
+            return;
         // The cow keeps the height of the row it stands on when this drag is added.
         float row = transform.position.y;
         ActionMoveEvent += delegate
         {
-            if (name == "CowMoves")
-                transform.position = new Vector3(transform.position.x, row, transform.position.z);
+            transform.position = new Vector3(transform.position.x, row, transform.position.z);
         };
         // Letting go of the cow ends its row.
         ActionUpEvent += delegate
         {
-            if (name == "CowMoves")
-            {
-                Destroy(this);
-                GameObject.Find("CowPlough").GetComponent<CowPlough>().cowOut();
-            }
+            Destroy(this);
+            GameObject.Find("CowPlough").GetComponent<CowPlough>().cowOut();
         };
     }
 
