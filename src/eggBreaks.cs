@@ -61,8 +61,9 @@ public class eggBreaks : MonoBehaviour
                 GameObject.Find("bar").GetComponent<SpriteRenderer>().size = new Vector2(3.22f, 0.25f);
                 Destroy(GameObject.Find("mover").GetComponent<basketMover>());
                 // Destroy acts at the end of the frame: disabled now, the mover cannot pull the
-                // parked basket back under a held pointer in this frame.
-                GameObject.Find("mover").GetComponent<basketMover>().enabled = false;
+                // parked basket back under a held pointer in this frame. A later egg finds it gone.
+                if (GameObject.Find("mover").GetComponent<basketMover>())
+                    GameObject.Find("mover").GetComponent<basketMover>().enabled = false;
                 Destroy(GameObject.Find("mover").GetComponent<BoxCollider2D>());
 
                 SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);

@@ -217,6 +217,10 @@ public class ChickenTests
 		Assert.Equal(0, mover.transform.position.x);
 		Assert.Equal(p, caught.position);
 		Assert.Same(last, sp.spawnedFruit);
+		// An egg still falling when the bar fills lands in the parked basket.
+		GameObject late = UnityEngine.Object.Instantiate(egg, new Vector3(0, 0), Quaternion.identity);
+		Host.Run(1);
+		Assert.Same(basket.transform, late.transform.parent);
 		Assert.Contains(Vungle.Calls, c => c.StartsWith("playAd"));
 		Assert.True(Plays("stars"));
 		Host.Tap(GameObject.Find("next"));
