@@ -75,13 +75,11 @@ public class HorseRide : MonoBehaviour
         if (num == 4)
         {
             
-            // dot4 is hidden before the checks, so a tap away from both end points hides it
-            // without moving the horse.
-            dot4.SetActive(false);
-            // Positions are compared exactly, so the horse must rest precisely at the end of the
-            // horsepos3 or horsepos2 route.
-            if (horseView.transform.position.x == -0.533f && horseView.transform.position.y == -2.764f)
+            // The horse must rest within 0.01 of the end of the horsepos3 or horsepos2 route.
+            // dot4 is hidden only then, so a tap away from both end points leaves it for another try.
+            if (Mathf.Abs(horseView.transform.position.x - -0.533f) < 0.01f && Mathf.Abs(horseView.transform.position.y - -2.764f) < 0.01f)
             {
+                dot4.SetActive(false);
                 dot4.GetComponent<tk2dButton>().enabled = false;
                 GameObject.Find("arrow4").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 
@@ -89,10 +87,11 @@ public class HorseRide : MonoBehaviour
                 horseView.GetComponent<Animator>().Play("horsepos4");
             }
 
-            else if (horseView.transform.position.x == -0.68f)
+            else if (Mathf.Abs(horseView.transform.position.x - -0.68f) < 0.01f)
             {
-                if(horseView.transform.position.y == 1.35f)
+                if(Mathf.Abs(horseView.transform.position.y - 1.35f) < 0.01f)
                 {
+                    dot4.SetActive(false);
                     dot4.GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("arrow4").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 

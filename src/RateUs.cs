@@ -15,10 +15,10 @@ public class RateUs : MonoBehaviour
 	}
 	public void BtnYes()
 	{
-		// Records that the player chose to rate, and leaves the Next button re-enabled even though
-		// it is not activated here.
+		// Records that the player chose to rate, and shows and re-enables the Next button.
 		PlayerPrefs.SetInt("rated", 1);
 		TsAdsManager.RateUs();
+		nextBtn.SetActive(true);
 		nextBtn.GetComponent<tk2dButton>().enabled = true;
 		rateUsBox.SetActive(false);
 	}

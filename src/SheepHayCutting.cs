@@ -100,7 +100,7 @@ public class SheepHayCutting : MonoBehaviour
 	void showHeyUp()
 	{
 		GameObject.Find("heycut").transform.DOScale(new Vector3(GameObject.Find("heycut").transform.localScale.x,
-		GameObject.Find("heycut").transform.localScale.y + 0.1f, 0), 1f).SetEase(Ease.Linear);
+		GameObject.Find("heycut").transform.localScale.y + 0.1f, GameObject.Find("heycut").transform.localScale.z), 1f).SetEase(Ease.Linear);
 		GameObject.Find("heycut").transform.DOLocalMove(new Vector3(GameObject.Find("heycut").transform.localPosition.x,
 		GameObject.Find("heycut").transform.localPosition.y + 0.05f, 0), 1f).SetEase(Ease.Linear).OnComplete(() =>
 		{

@@ -11,7 +11,7 @@ public class SoundController : MonoBehaviour
         get
         {
             // Creates the instance lazily the first time it is read.
-            if (inst == null)
+            if ((object)inst == null)
             {
                 inst = new SoundController();
             }

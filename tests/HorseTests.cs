@@ -288,7 +288,7 @@ public class HorseTests
 		Assert.Equal("horsepos3", a.state);
 		Assert.False(d[1].activeSelf || d[2].activeSelf);
 		v.SendMessage("pos3");
-		v.transform.position = new Vector3(-0.533f, -2.764f);
+		v.transform.position = new Vector3(-0.5331f, -2.7641f);
 		Host.Tap(d[3]);
 		Assert.Equal("horsepos4", a.state);
 		Assert.False(d[3].activeSelf);

@@ -22,7 +22,7 @@ public class ServiceTests
 			Host.Tap(GameObject.Find(yes ? "yes" : "no"));
 			Assert.Null(GameObject.Find("box"));
 			Assert.True(r.nextBtn.GetComponent<tk2dButton>().enabled);
-			Assert.Equal(!yes, r.nextBtn.activeSelf);
+			Assert.True(r.nextBtn.activeSelf);
 			Assert.Equal(yes ? 1 : 0, PlayerPrefs.GetInt("rated"));
 			Assert.Equal(yes, Host.OpenedUrl?.StartsWith("market://details?id=") == true);
 		}
