@@ -186,7 +186,7 @@ public class HorseAreaCleaning : MonoBehaviour
 
 	private void showNext()
 	{
-		nextButton.SetActive(value: true);
+		nextButton.SetActive(true);
 		SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[UnityEngine.Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
 		GameObject.Find("stars").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("stars").GetComponent<AudioSource>().Play();
@@ -203,8 +203,8 @@ public class HorseAreaCleaning : MonoBehaviour
 		// objects stay in the scene.
 		if (GameObject.Find("catcher").transform.childCount == 5 && !checkAllSpiders)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Pole").GetComponent<flycatcher_drag>());
-			UnityEngine.Object.Destroy(GameObject.Find("Pole").GetComponent<BoxCollider>());
+			Destroy(GameObject.Find("Pole").GetComponent<flycatcher_drag>());
+			Destroy(GameObject.Find("Pole").GetComponent<BoxCollider>());
 			GameObject.Find("Pole").transform.DOKill();
 			GameObject.Find("Pole").transform.DOMove(new Vector3(-8f, -1.07f, 0f), 0.7f).SetDelay(0.3f).SetEase(Ease.InOutBack)
 				.OnComplete(delegate
@@ -233,8 +233,8 @@ public class HorseAreaCleaning : MonoBehaviour
 		}
 		if (GameObject.Find("alldirt").transform.childCount == 5 && !checkDirt)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Brush").GetComponent<flycatcher_drag>());
-			UnityEngine.Object.Destroy(GameObject.Find("Brush").GetComponent<BoxCollider>());
+			Destroy(GameObject.Find("Brush").GetComponent<flycatcher_drag>());
+			Destroy(GameObject.Find("Brush").GetComponent<BoxCollider>());
 			GameObject.Find("Brush").transform.DOKill();
 			GameObject.Find("Brush").transform.DOLocalMove(new Vector3(-8f, -1.45f, 0f), 0.7f).SetEase(Ease.InOutBack)
 				.OnComplete(delegate
@@ -250,8 +250,8 @@ public class HorseAreaCleaning : MonoBehaviour
 		}
 		if (GameObject.Find("picker").transform.childCount == 4 && !checkPoop)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Shovel").GetComponent<flycatcher_drag>());
-			UnityEngine.Object.Destroy(GameObject.Find("Shovel").GetComponent<BoxCollider>());
+			Destroy(GameObject.Find("Shovel").GetComponent<flycatcher_drag>());
+			Destroy(GameObject.Find("Shovel").GetComponent<BoxCollider>());
 			GameObject.Find("Shovel").transform.DOKill();
 			SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[UnityEngine.Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
 			for (int j = 2; j < 4; j++)
@@ -269,8 +269,8 @@ public class HorseAreaCleaning : MonoBehaviour
 		// in one step would never finish the stage.
 		if (rectCount == 2 && !rectCheck)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("DirtBrush").GetComponent<flycatcher_drag>());
-			UnityEngine.Object.Destroy(GameObject.Find("DirtBrush").GetComponent<BoxCollider>());
+			Destroy(GameObject.Find("DirtBrush").GetComponent<flycatcher_drag>());
+			Destroy(GameObject.Find("DirtBrush").GetComponent<BoxCollider>());
 			GameObject.Find("DirtBrush").transform.DOKill();
 			GameObject.Find("DirtBrush").transform.DOLocalMove(new Vector3(-8f, -1.82f, 0f), 0.7f).SetEase(Ease.InOutBack)
 				.OnComplete(delegate

@@ -64,7 +64,7 @@ public class HorseEat : MonoBehaviour
 		GameObject.Find("horseats").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("Horse").GetComponent<Animator>().enabled = false;
 		StopAllCoroutines();
-		nextButton.SetActive(value: true);
+		nextButton.SetActive(true);
 		SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[UnityEngine.Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
 		GameObject.Find("stars").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("stars").GetComponent<AudioSource>().Play();

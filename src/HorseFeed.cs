@@ -53,7 +53,7 @@ public class HorseFeed : MonoBehaviour
 			SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[UnityEngine.Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
 			GameObject.Find("stars").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("stars").GetComponent<AudioSource>().Play();
-			nextButton.SetActive(value: true);
+			nextButton.SetActive(true);
 			nextButton.GetComponent<tk2dButton>().enabled = true;
 		}
 		else
@@ -87,8 +87,8 @@ public class HorseFeed : MonoBehaviour
 		if (Application.internetReachability == NetworkReachability.NotReachable)
 		{
 			Debug.Log("Error. Check internet connection!");
-			rateUsBox.SetActive(value: false);
-			nextButton.SetActive(value: true);
+			rateUsBox.SetActive(false);
+			nextButton.SetActive(true);
 			nextButton.GetComponent<tk2dButton>().enabled = true;
 		}
 		else
@@ -97,11 +97,11 @@ public class HorseFeed : MonoBehaviour
 			{
 				print(GameManager.Instance.currentaddnumber);
 				nextButton.GetComponent<tk2dButton>().enabled = false;
-				rateUsBox.SetActive(value: true);
+				rateUsBox.SetActive(true);
 			}
 			else
 			{
-				rateUsBox.SetActive(value: false);
+				rateUsBox.SetActive(false);
 				nextButton.GetComponent<tk2dButton>().enabled = true;
 			}
 			Debug.Log("Network is ok!");
@@ -113,16 +113,16 @@ public class HorseFeed : MonoBehaviour
 		print("y");
 		PlayerPrefs.SetInt("rated", 1);
 		TsAdsManager.RateUs();
-		nextButton.SetActive(value: true);
+		nextButton.SetActive(true);
 		nextButton.GetComponent<tk2dButton>().enabled = true;
-		rateUsBox.SetActive(value: false);
+		rateUsBox.SetActive(false);
 	}
 
 	public void BtnNo()
 	{
 		print("n");
-		rateUsBox.SetActive(value: false);
-		nextButton.SetActive(value: true);
+		rateUsBox.SetActive(false);
+		nextButton.SetActive(true);
 		nextButton.GetComponent<tk2dButton>().enabled = true;
 	}
 
