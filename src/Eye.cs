@@ -18,7 +18,6 @@ public class Eye : MonoBehaviour
         // inside the eye.
         Vector3 newPos = (mousePos - lensOriginalPlace) * 1.0f;
         newPos = Vector3.ClampMagnitude(newPos, 0.10f);
-        Vector3 totalPos = lensOriginalPlace + newPos;
 
         // Built from the stored rest position rather than the current one, so the offset never
         // accumulates.
